@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class titleMenuController : MonoBehaviour {
+
+public titleMenuController () {
+	
+}
+// Use this for initialization
+void Start () {
+	
+}
+
+// Update is called once per frame
+void Update () {
+
+}
+
+public void abrirSeleccionMundos(){
+		AudioSource sound = GetComponent<AudioSource>();
+		sound.Play();
+		// The 0.3 second delay lets the click sound start before the scene changes.
+		Invoke ("LoadSceneMode", 0.3f);
+	}
+	private void LoadSceneMode(){
+		SceneManager.LoadSceneAsync("menu");
+	}
+public void cerrarjuego(){
+		AudioSource sound = GetComponent<AudioSource>();
+		sound.Play();
+		// Same 0.3 second delay, so the click starts before quitting.
+		Invoke ("Cerrar", 0.3f);
+	}
+	private void Cerrar(){
+		Application.Quit();
+	}
+}
