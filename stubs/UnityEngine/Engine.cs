@@ -25,6 +25,7 @@ namespace UnityEngine
         public static bool QuitCalled { get; set; }
 
         internal static string sceneName = "";
+        internal static int frame;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Timer> timers = new List<Timer>();
@@ -71,6 +72,7 @@ namespace UnityEngine
         {
             Time.deltaTime = frameTime * Time.timeScale;
             Time.time += Time.deltaTime;
+            frame++;
             StartNew();
             if (Time.timeScale > 0)
             {
@@ -78,9 +80,10 @@ namespace UnityEngine
             }
             Broadcast("Update");
             RunTimers();
+            // A coroutine goes on the frame after it started.
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
-                if (coroutine.owner.gameObject.activeInHierarchy)
+                if (coroutine.frame < frame && coroutine.owner.gameObject.activeInHierarchy)
                 {
                     Step(coroutine);
                 }
@@ -137,7 +140,9 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                screen.AppendLine((go.tag == "Untagged" ? go.name : go.name + " [" + go.tag + "]") + " " + go.transform.position);
+                string turned = go.transform.rotation.ToString();
+                screen.AppendLine((go.tag == "Untagged" ? go.name : go.name + " [" + go.tag + "]") + " at " + go.transform.position
+                    + (turned == "(0, 0, 0)" ? "" : " turned " + turned) + (go.transform.parent == null ? "" : " in " + go.transform.parent.gameObject.name));
                 foreach (Component component in go.components)
                 {
                     if (component is Transform)

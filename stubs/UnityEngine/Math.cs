@@ -68,6 +68,7 @@ namespace UnityEngine
                 }
                 else
                 {
+                    x = MathF.CopySign(MathF.PI / 2, sinX);
                     y = MathF.Atan2(2 * (q.W * q.Y - q.X * q.Z), 1 - 2 * (q.Y * q.Y + q.Z * q.Z));
                     z = 0;
                 }

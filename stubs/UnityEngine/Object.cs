@@ -185,6 +185,7 @@ namespace UnityEngine
         internal readonly IEnumerator routine;
         internal Coroutine waitingFor;
         internal bool done;
+        internal readonly int frame = Engine.frame;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
