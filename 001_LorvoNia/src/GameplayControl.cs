@@ -149,13 +149,14 @@ public class GameplayControl : MonoBehaviour
         int stars = Configuracion.actualGame.niveles[levelnumber].estrellas;
 
         // Saves only when the stars are not worse than the stored ones, so equal stars still
-        // overwrite score and time. It also unlocks niveles[nivel], so the list needs an entry
-        // past this level.
+        // overwrite score and time. It also unlocks niveles[nivel], the next level, when there
+        // is one: the last level has none.
         if (Configuracion.actualGame.niveles[levelnumber].estrellas <= this.estrellas) {
 
             Configuracion.actualGame.addDatatolevel(this.score, this.time, levelnumber, this.estrellas);
             Configuracion.actualGame.niveles[levelnumber].clearlevel();
-            Configuracion.actualGame.niveles[levelnumber + 1].unlock();
+            if (levelnumber + 1 < Configuracion.actualGame.niveles.Count)
+                Configuracion.actualGame.niveles[levelnumber + 1].unlock();
             Configuracion.save();
 
             Debug.Log("desbloqueado nivel: " + this.nivel);
