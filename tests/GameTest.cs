@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -19,8 +20,8 @@ public abstract class GameTest : IDisposable
         Application.persistentDataPath = folder;
         Time.timeScale = 1;
         Engine.QuitCalled = false;
-        Configuracion.actualGame = null;
         Unaanim.varstatica = true;
+        Configuracion.load();
     }
 
     public void Dispose() => Directory.Delete(folder, true);
@@ -35,9 +36,22 @@ public abstract class GameTest : IDisposable
         Engine.Run(0.1f);
     }
 
+    // A level past its 7 s intro.
+    protected static GameplayControl Play(string level)
+    {
+        Load(level);
+        Engine.Run(7f);
+        return Find("gameplay").GetComponent<GameplayControl>();
+    }
+
     protected static void Click(string target, string method, string argument = null) => Host.Click(Find(target), method, argument);
 
     protected static void Touch(string a, string b) => Engine.Touch(Find(a), Find(b));
 
     protected static string Text(string name) => Find(name).GetComponent<Text>().text;
+
+    protected static bool Bool(string name, string parameter) => Find(name).GetComponentInChildren<Animator>().GetBool(parameter);
+
+    protected static game Saved() =>
+        JsonUtility.FromJson<game>(File.ReadAllText(Path.Combine(Application.persistentDataPath, "saved.gd")));
 }
