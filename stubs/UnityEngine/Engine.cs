@@ -150,7 +150,7 @@ namespace UnityEngine
                         continue;
                     }
                     screen.Append("  ").Append(component.ToString());
-                    if (component is MonoBehaviour && component.GetType().Assembly != typeof(Engine).Assembly)
+                    if (component is MonoBehaviour)
                     {
                         foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                         {
