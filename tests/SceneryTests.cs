@@ -60,7 +60,8 @@ public class SceneryTests : GameTest
         Engine.Run(0.36f);
         Assert.False(platform.useGravity);
         Engine.Run(0.06f);
-        Assert.Equal((true, RigidbodyConstraints.FreezeRotation), (platform.useGravity, platform.constraints));
+        Assert.Equal((true, RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotation),
+            (platform.useGravity, platform.constraints));
 
         Touch("player", "fallZone");
         Touch("crystal1", "fallZone");

@@ -24,10 +24,10 @@ public class platcaen : MonoBehaviour {
 	void GravityOn()
 	{
 		GetComponent<Rigidbody>().useGravity = true;
-		// Each assignment replaces the previous one, so only FreezeRotation remains in effect.
+		// It falls straight down: X and Z positions and the rotation stay locked.
 		GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
-		GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
-		GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
+		GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionZ;
+		GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezeRotation;
 	}
 
 
