@@ -7,9 +7,6 @@ public class WorldSelectController : MonoBehaviour {
 
 
 
-public WorldSelectController () {
-	
-}
 // Use this for initialization
 void Start () {
 	

@@ -7,9 +7,6 @@ using UnityEngine.UI;
 
 	public class splashControl : MonoBehaviour {
 
-		public splashControl () {
-			
-		}
 
 
 

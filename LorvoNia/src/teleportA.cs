@@ -8,9 +8,6 @@ using UnityEngine;
 
 
 
-		public teleportA () {
-			
-		}
 		// Use this for initialization
 		void Start () {
 		

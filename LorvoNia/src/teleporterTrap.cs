@@ -13,9 +13,6 @@ using UnityEngine;
 	public GameObject laser3;
 	public bool activar = true;
 
-		public teleporterTrap () {
-			
-		}
 		// Use this for initialization
 		void Start () {
 			// With activar true, the first call switches the lasers on after offset seconds. Each

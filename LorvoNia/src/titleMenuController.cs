@@ -4,9 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class titleMenuController : MonoBehaviour {
 
-public titleMenuController () {
-	
-}
 // Use this for initialization
 void Start () {
 	
