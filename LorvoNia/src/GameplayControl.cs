@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -37,8 +36,6 @@ public class GameplayControl : MonoBehaviour
     public GameObject player;
     camera_follow followscript;
 
-
-    private static Dictionary<string, int> g;
 
     // Start is called before the first frame update
     void Start()
