@@ -100,7 +100,7 @@ public class controlTorreta : MonoBehaviour
         {
             // Aims with the bullet point's pitch and yaw but keeps the prefab's own roll.
             Quaternion firerot = Quaternion.Euler(new Vector3(bulletpoint.transform.rotation.eulerAngles.x, bulletpoint.transform.rotation.eulerAngles.y, bulletprefab.transform.rotation.eulerAngles.z));
-            GameObject bullet = Instantiate(bulletprefab, bulletpoint.transform.position, firerot) as GameObject;
+            Instantiate(bulletprefab, bulletpoint.transform.position, firerot);
 
         }
     }

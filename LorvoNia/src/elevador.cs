@@ -34,7 +34,7 @@ public class elevador : MonoBehaviour
 
     public void subirelevador()
     {
-        string activelevel = SceneManager.GetActiveScene().name.ToString();
+        string activelevel = SceneManager.GetActiveScene().name;
 
         // Only in these scenes is the player parented to the elevator, so it rides the lift
         // animation. In other scenes it just stops.
