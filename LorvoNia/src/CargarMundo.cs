@@ -9,8 +9,7 @@ public class CargarMundo : MonoBehaviour
     void Start()
     {
         // Opens the world stored in the current game. That index must be within mundos.
-        int a = Configuracion.actualGame.mundoActual;
-        loadworld(a);
+        loadworld(Configuracion.actualGame.mundoActual);
     }
 
     // Update is called once per frame

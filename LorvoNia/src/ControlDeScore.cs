@@ -78,9 +78,7 @@ public class ControlDeScore : MonoBehaviour
 
         // This parses only while time holds a whole number, as startTime keeps it. A fraction
         // would throw.
-        int enseg = int.Parse(control.time.ToString());
-
-        timetext.GetComponent<Text>().text = Calcular(enseg);
+        timetext.GetComponent<Text>().text = Calcular(int.Parse(control.time.ToString()));
         // The count-up restarts from zero. With a score of 0 the text is left unchanged.
         scoretemporal = 0;
         mostrarpuntaje();
@@ -145,7 +143,6 @@ public class ControlDeScore : MonoBehaviour
 
         int calculominutos = minutos % 60;
 
-        string resultado = horas.ToString() + ":" + calculominutos.ToString() + ":" + calculosegundos.ToString();
-        return resultado;
+        return horas.ToString() + ":" + calculominutos.ToString() + ":" + calculosegundos.ToString();
     }
 }

@@ -245,8 +245,7 @@ public class Ctrlplanet : MonoBehaviour
         }
 
         //Audio
-        AudioSource audio = GetComponent<AudioSource>();
-        audio.Play();
+        GetComponent<AudioSource>().Play();
 
 
     }
@@ -267,8 +266,7 @@ public class Ctrlplanet : MonoBehaviour
         }
 
         //Audio
-        AudioSource audio = GetComponent<AudioSource>();
-        audio.Play();
+        GetComponent<AudioSource>().Play();
     }
 
 
@@ -851,8 +849,7 @@ public class Ctrlplanet : MonoBehaviour
     public void iratras() {
 
 
-        AudioSource audio = GetComponent<AudioSource>();
-        audio.Play();
+        GetComponent<AudioSource>().Play();
         // The 0.3 second delay lets the click sound start before the menu scene loads.
         Invoke("LoadScene", 0.3f);
         

@@ -69,8 +69,7 @@ public class GameplayControl : MonoBehaviour
     void Update()
     {
         // Requires time to be a whole number, or the parse throws.
-        int _timeint = int.Parse(time.ToString());
-        timetxt.text = Calcular(_timeint);
+        timetxt.text = Calcular(int.Parse(time.ToString()));
         scroretxt.text = score.ToString();
         energyPanel.GetComponent<Image>().fillAmount = actualamount;
     }
@@ -142,8 +141,6 @@ public class GameplayControl : MonoBehaviour
     {
         // nivel is 1-based, and niveles is indexed from 0.
         int levelnumber = this.nivel-1;
-
-        int stars = Configuracion.actualGame.niveles[levelnumber].estrellas;
 
         // Saves only when the stars are not worse than the stored ones, so equal stars still
         // overwrite score and time. It also unlocks niveles[nivel], the next level, when there
@@ -295,8 +292,7 @@ public class GameplayControl : MonoBehaviour
         float minutos = (tsegundos - horas * 3600) / 60;
         float segundos = tsegundos - ((horas * 3600) + (minutos * 60));
 
-        string resultado = horas.ToString() + ":" + minutos.ToString() + ":" + segundos.ToString();
-        return resultado;
+        return horas.ToString() + ":" + minutos.ToString() + ":" + segundos.ToString();
     }
 
     /// <summary>
@@ -309,8 +305,7 @@ public class GameplayControl : MonoBehaviour
         int horas = minutos / 60;
         int calculominutos = minutos % 60;
 
-        string resultado = horas.ToString() + ":" + calculominutos.ToString() + ":" + calculosegundos.ToString();
-        return resultado;
+        return horas.ToString() + ":" + calculominutos.ToString() + ":" + calculosegundos.ToString();
     }
 
     public void showfinalteleport()

@@ -18,8 +18,7 @@ void Update () {
 }
 
 	public void irAtitleMenu(){
-		AudioSource sound = GetComponent<AudioSource>();
-		sound.Play();
+		GetComponent<AudioSource>().Play();
 		Invoke ("LoadSceneMode", 0.3f);
 	}
 	private void LoadSceneMode(){

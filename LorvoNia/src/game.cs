@@ -19,8 +19,7 @@ public class game
 		// Builds nivelMax empty levels, 25 by default, and unlocks only the first.
 		for (int x = 0; x < nivelMax; x++)
 		{
-			nivel temp = new nivel(0, 0, 0);
-			niveles.Add(temp);
+			niveles.Add(new nivel(0, 0, 0));
 		}
 		Debug.Log("niveles creados " + niveles.Count);
 		niveles[0].unlock();

@@ -26,8 +26,7 @@ public class lasermovil : MonoBehaviour
         Debug.Log("jugador golpeado por laser movil");
         if (other.tag == "Player")
         {
-            GameObject player = other.gameObject;
-            Playerstatus ctrlplayer = player.GetComponent<Playerstatus>();
+            Playerstatus ctrlplayer = other.gameObject.GetComponent<Playerstatus>();
             Animator anim = ctrlplayer.anim;
 
             if (!ctrlplayer.isdeath)

@@ -15,8 +15,7 @@ void Update () {
 }
 
 public void abrirSeleccionMundos(){
-		AudioSource sound = GetComponent<AudioSource>();
-		sound.Play();
+		GetComponent<AudioSource>().Play();
 		// The 0.3 second delay lets the click sound start before the scene changes.
 		Invoke ("LoadSceneMode", 0.3f);
 	}
@@ -24,8 +23,7 @@ public void abrirSeleccionMundos(){
 		SceneManager.LoadSceneAsync("menu");
 	}
 public void cerrarjuego(){
-		AudioSource sound = GetComponent<AudioSource>();
-		sound.Play();
+		GetComponent<AudioSource>().Play();
 		// Same 0.3 second delay, so the click starts before quitting.
 		Invoke ("Cerrar", 0.3f);
 	}
