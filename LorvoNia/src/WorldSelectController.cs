@@ -19,9 +19,9 @@ void Update () {
 
 	public void irAtitleMenu(){
 		GetComponent<AudioSource>().Play();
-		Invoke ("LoadSceneMode", 0.3f);
+		Invoke ("LoadScene", 0.3f);
 	}
-	private void LoadSceneMode(){
+	private void LoadScene(){
 		SceneManager.LoadSceneAsync("titleMenu");
 	}
 	public void seleccionarPlaneta(){

@@ -17,9 +17,9 @@ void Update () {
 public void abrirSeleccionMundos(){
 		GetComponent<AudioSource>().Play();
 		// The 0.3 second delay lets the click sound start before the scene changes.
-		Invoke ("LoadSceneMode", 0.3f);
+		Invoke ("LoadScene", 0.3f);
 	}
-	private void LoadSceneMode(){
+	private void LoadScene(){
 		SceneManager.LoadSceneAsync("menu");
 	}
 public void cerrarjuego(){
