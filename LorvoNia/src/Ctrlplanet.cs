@@ -296,7 +296,7 @@ public class Ctrlplanet : MonoBehaviour
             case (0):
 
                 myanim.SetBool("level1", false);
-                myanim.SetBool("level2", false); ;
+                myanim.SetBool("level2", false);
                 myanim.SetBool("level3", false);
                 myanim.SetBool("level4", false);
                 myanim.SetBool("level5", false);
@@ -306,7 +306,7 @@ public class Ctrlplanet : MonoBehaviour
 
             case (1):
                 myanim.SetBool("level1", true);
-                myanim.SetBool("level2", false); ;
+                myanim.SetBool("level2", false);
                 myanim.SetBool("level3", false);
                 myanim.SetBool("level4", false);
                 myanim.SetBool("level5", false);
@@ -314,7 +314,7 @@ public class Ctrlplanet : MonoBehaviour
                 break;
             case (2):
                 myanim.SetBool("level1", false);
-                myanim.SetBool("level2", true); ;
+                myanim.SetBool("level2", true);
                 myanim.SetBool("level3", false);
                 myanim.SetBool("level4", false);
                 myanim.SetBool("level5", false);
@@ -322,7 +322,7 @@ public class Ctrlplanet : MonoBehaviour
 
             case (3):
                 myanim.SetBool("level1", false);
-                myanim.SetBool("level2", false); ;
+                myanim.SetBool("level2", false);
                 myanim.SetBool("level3", true);
                 myanim.SetBool("level4", false);
                 myanim.SetBool("level5", false);
@@ -330,7 +330,7 @@ public class Ctrlplanet : MonoBehaviour
 
             case (4):
                 myanim.SetBool("level1", false);
-                myanim.SetBool("level2", false); ;
+                myanim.SetBool("level2", false);
                 myanim.SetBool("level3", false);
                 myanim.SetBool("level4", true);
                 myanim.SetBool("level5", false);
@@ -339,7 +339,7 @@ public class Ctrlplanet : MonoBehaviour
 
             case (5):
                 myanim.SetBool("level1", false);
-                myanim.SetBool("level2", false); ;
+                myanim.SetBool("level2", false);
                 myanim.SetBool("level3", false);
                 myanim.SetBool("level4", false);
                 myanim.SetBool("level5", true);
